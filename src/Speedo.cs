@@ -1,0 +1,75 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Draws a dial with a needle rotated in proportion to the player car's speed.
+/// </summary>
+[Serializable]
+public class Speedo : MonoBehaviour
+{
+	public Texture2D dialTex ;
+	
+	public Texture2D needleTex ;
+	
+	public Vector2 dialPos ;
+	
+	public float topSpeed ;
+	
+	public float stopAngle ;
+	
+	public float topSpeedAngle ;
+	
+	public float speed ;
+	
+	public Rigidbody car ;
+	
+	public Speedo()
+	{
+	}
+	
+	public virtual IEnumerator Start()
+	{
+		// Waits a second before searching, so the "Player" object is expected to exist by then.
+		yield return new WaitForSeconds((float) 1);
+		GameObject fullcar = GameObject.FindWithTag("Player");
+		// The tagged object may be a child; then the rigidbody is taken from its root.
+		if (fullcar.rigidbody)
+		{
+			this.car = (Rigidbody) fullcar.GetComponent(typeof(Rigidbody));
+		}
+		else
+		{
+			this.car = (Rigidbody) fullcar.transform.root.GetComponent(typeof(Rigidbody));
+		}
+		this.topSpeed = ((PlayerCar_Script1) this.car.GetComponent(typeof(PlayerCar_Script1))).TellMaxSpeed();
+	}
+	
+	public virtual void OnGUI()
+	{
+		// Both dial and needle are offset by a fixed 200, 120 from dialPos.
+		GUI.DrawTexture(new Rect((this.dialPos.x + (float) 200), (this.dialPos.y + (float) 120), (float) this.dialTex.width, (float) this.dialTex.height), this.dialTex);
+		Vector2 vector = new Vector2(((this.dialPos.x + this.dialTex.width / 2) + (float) 200), (this.dialPos.y + this.dialTex.height / 2) + (float) 120);
+		Matrix4x4 matrix4x = GUI.matrix;
+		// Speed fraction picks the needle angle, e.g. 25 of 50 sits halfway between stopAngle and
+		// topSpeedAngle; above topSpeed Lerp clamps at topSpeedAngle.
+		float num = this.speed / this.topSpeed;
+		float num2 = Mathf.Lerp(this.stopAngle, this.topSpeedAngle, num);
+		GUIUtility.RotateAroundPivot(num2, vector);
+		GUI.DrawTexture(new Rect( vector.x, vector.y - this.needleTex.height / 2, (float) this.needleTex.width, (float) this.needleTex.height), this.needleTex);
+		// Restores the matrix so the rotation only affects the needle.
+		GUI.matrix = matrix4x;
+	}
+	
+	public virtual void Update()
+	{
+		if (this.car != null)
+		{
+			this.speed = this.car.velocity.magnitude;
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,6 @@
+[System.Serializable]
+public enum State : int {
+	idle,
+	expanding,
+	shrinking
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class ranker : MonoBehaviour {
+	public GameObject[] candidates;
+	public float[] sortedCandDist;
+	public float[] sortedCandName;
+	
+	// Use this for initialization
+	public virtual void Start () 
+	{
+		// sortedCandDist must be sized in the inspector to at least the number of candidates
+		// found.
+		candidates=GameObject.FindGameObjectsWithTag ( "candidate");
+		for ( int i=0; i<Extensions.get_length(candidates); i++) {
+			sortedCandDist[i]=0;
+		}
+		
+	}
+	
+	public virtual void UpdateCandidates () 
+	{
+		// Every candidate must carry a nodeSearch, or the cast fails here.
+		for ( int i=0; i<Extensions.get_length(candidates); i++) {
+			sortedCandDist[i]=((nodeSearch) candidates[i].transform.GetComponent ( typeof( nodeSearch ))).distleft;
+		}
+		
+		// Reads index 0, so at least one candidate must exist.
+		var dum=sortedCandDist[0]; 
+		var temp= 0;
+		for ( int i=1; i<Extensions.get_length(candidates); i++) {
+			if (sortedCandDist[i]<dum) {
+				var supp=sortedCandDist[i];
+				sortedCandDist[i]=sortedCandDist[temp];
+				sortedCandDist[temp]=supp;
+				temp=i;
+			}
+		}
+		
+	}
+	
+	public virtual void RegisterCandidates ( string name ) 
+	{
+		Debug.Log ( "nothing");
+	}
+	
+	public virtual void Main (  ) 
+	{
+		// Refreshes every 0.5 s, starting after 1 s.
+		InvokeRepeating ("UpdateCandidates",1, 0.5f);
+	}
+
+}

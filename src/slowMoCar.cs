@@ -1,0 +1,35 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Lives on the player car; child index 2 is the camera moved to a trigger's viewpoint.
+/// </summary>
+[Serializable]
+public class slowMoCar : MonoBehaviour
+{
+	public slowMoCar()
+	{
+	}
+	
+	public virtual IEnumerator shiftCam(Transform recPoint)
+	{
+		this.transform.GetChild(2).transform.position = recPoint.position;
+		this.transform.GetChild(2).transform.rotation = recPoint.rotation;
+		// The camera is reparented to recPoint and is never handed back here.
+		this.transform.GetChild(2).parent = recPoint;
+		Time.timeScale = 0.30f;
+		// At timeScale 0.3 this scaled 3-second wait lasts about 10 real seconds.
+		yield return new WaitForSeconds((float) 3);
+		this.resetTime();
+	}
+	
+	public virtual void resetTime()
+	{
+		Time.timeScale = (float) 1;
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
