@@ -69,7 +69,7 @@ public class OrganiserScript : MonoBehaviour {
 	{
 	    if(raceStarted){
 	    timePassed += Time.deltaTime;
-	      // Example: 83.47 s gives min 1, sec 23, tenths round(4.7) = 5, shown as "1 : 23 : 5".
+	      // Example: 83.47 s gives min 1, sec 23, tenths floor(4.7) = 4, shown as "1 : 23 : 4".
 	      double min = timePassed/60;
 	      min = Mathf.FloorToInt((float)min);
 
@@ -77,11 +77,9 @@ public class OrganiserScript : MonoBehaviour {
 	      sec = Mathf.FloorToInt((float)sec);
 
 	      double mil = timePassed - min*60 - sec;
-	      mil = Mathf.Round((float)(mil*10));
+	      mil = Mathf.FloorToInt((float)(mil*10));
 
-	      // The "#" format prints nothing for zero tenths, and a remainder of 0.95 or more rounds
-	      // to 10.
-	      timePassedUI.text = min + " : " + sec + " : " + mil.ToString("#");
+	      timePassedUI.text = min + " : " + sec + " : " + mil.ToString();
 
 	    }
 	}
@@ -96,9 +94,9 @@ public class OrganiserScript : MonoBehaviour {
 	      sec = Mathf.FloorToInt((float)sec);
 
 	      double mil = cp1time - min*60 - sec;
-	      mil = Mathf.Round((float)(mil*10));
+	      mil = Mathf.FloorToInt((float)(mil*10));
 
-	      cp1ui.text = min + " : " + sec + " : " + mil.ToString("#");
+	      cp1ui.text = min + " : " + sec + " : " + mil.ToString();
   	}
 
   	public void SetCheckPoint2()
@@ -112,9 +110,9 @@ public class OrganiserScript : MonoBehaviour {
 	      sec = Mathf.FloorToInt((float)sec);
 
 	      double mil = cp2time - min*60 - sec;
-	      mil = Mathf.Round((float)(mil*10));
+	      mil = Mathf.FloorToInt((float)(mil*10));
 
-	      cp2ui.text = min + " : " + sec + " : " + mil.ToString("#");
+	      cp2ui.text = min + " : " + sec + " : " + mil.ToString();
   	}
 
   	public string StopRace()
@@ -126,11 +124,11 @@ public class OrganiserScript : MonoBehaviour {
 	      sec = Mathf.FloorToInt((float)sec);
 
 	      double mil = timePassed - min*60 - sec;
-	      mil = Mathf.Round((float)(mil*10));
+	      mil = Mathf.FloorToInt((float)(mil*10));
 		  // Stopping freezes timePassed, so GiveVictory afterwards compares the final time.
 		  raceStarted = false;
 
-	      return min + " : " + sec + " : " + mil.ToString("#"); 
+	      return min + " : " + sec + " : " + mil.ToString(); 
   	}
 
   	public string GiveCP1()
@@ -142,9 +140,9 @@ public class OrganiserScript : MonoBehaviour {
 	      sec = Mathf.FloorToInt((float)sec);
 
 	      double mil = cp1time - min*60 - sec;
-	      mil = Mathf.Round((float)(mil*10));
+	      mil = Mathf.FloorToInt((float)(mil*10));
 
-	      return min + " : " + sec + " : " + mil.ToString("#");
+	      return min + " : " + sec + " : " + mil.ToString();
   	}
 
   	public string GiveCP2()
@@ -156,9 +154,9 @@ public class OrganiserScript : MonoBehaviour {
 	      sec = Mathf.FloorToInt((float)sec);
 
 	      double mil = cp2time - min*60 - sec;
-	      mil = Mathf.Round((float)(mil*10));
+	      mil = Mathf.FloorToInt((float)(mil*10));
 
-	      return min + " : " + sec + " : " + mil.ToString("#");
+	      return min + " : " + sec + " : " + mil.ToString();
   	}
 
   	public bool GiveVictory()

@@ -37,7 +37,10 @@ public class carControllScript : MonoBehaviour
 		{
 			BL.brakeTorque = BR.brakeTorque = 0;
 		}
-		BL.motorTorque = BR.motorTorque = 0;
+		if(!Input.GetKey("w"))
+		{
+			BL.motorTorque = BR.motorTorque = 0;
+		}
 	}
 	
 	public virtual void Main()

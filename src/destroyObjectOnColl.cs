@@ -20,9 +20,9 @@ public class destroyObjectOnColl : MonoBehaviour
 	
 	public virtual IEnumerator vanish()
 	{
-		// Modes are not exclusive. "speed" and "approach" both destroy the colliding player. Those
-		// and "timer" then wait basisTimer before destroying this object. selfDestruct destroys it
-		// at the end.
+		// "speed" destroys the colliding player at basisSpeed or faster, "approach" whatever its
+		// speed. Those and "timer" then wait basisTimer before destroying this object.
+		// selfDestruct destroys it at the end.
 		string mode = basis;
 		if(mode == "speed")
 		{
@@ -31,7 +31,7 @@ public class destroyObjectOnColl : MonoBehaviour
 				Destroy(collidedObj);
 			}
 		}
-		if(mode == "speed" || mode == "approach")
+		if(mode == "approach")
 		{
 			Destroy(collidedObj);
 		}

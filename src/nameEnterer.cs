@@ -7,6 +7,7 @@ public class nameEnterer : MonoBehaviour
 	public Transform nameTXT;
 	public virtual IEnumerator OnMouseDown()
 	{
+		PlayerPrefs.SetString("PlayerName", ((nameField)nameTXT.GetComponent(typeof(nameField))).pName);
 		// Loads the scene at build index 0 two seconds after the click.
 		yield return (new WaitForSeconds(2));
 		Application.LoadLevel(0);

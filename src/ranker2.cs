@@ -39,6 +39,7 @@ public class ranker2 : MonoBehaviour {
 				}
 				candidateDist[i]=recDistleft;
 				candidateNames[i]=(string)recName;
+				break;
 			}
 		}
 	}

@@ -28,9 +28,8 @@ public class windowGUI : MonoBehaviour
 	
 	public virtual void NextImage ()
 	{
-		// The upper bound is fixed at 1, so only two images can be reached whatever the length of
-		// display.
-		if (imageIndex < 1)
+		// Steps up to the last image of display.
+		if (imageIndex < display.Length - 1)
 		{
 			// Hide the current info before the index changes, since CallInfoHide reads imageIndex.
 			CallInfoHide ();
