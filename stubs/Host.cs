@@ -91,7 +91,7 @@ namespace StandIn
 
 		public static void Run(float seconds, float step = 0.02f)
 		{
-			for (var t = 0f; t < seconds - Slack; t += step)
+			for (var n = Math.Round(seconds / step); n > 0; n--)
 				Frame(step);
 		}
 

@@ -48,7 +48,8 @@ public class EarlierRaceTests : Job
 		{
 			Make<pauseElement>("restart").key = "restart";
 			Make<pauseElement>("retire").key = "retire";
-			Make<pauser>("pauser").restart = GameObject.Find("pauser").GetComponent<pauser>().retire = Make<GUIText>();
+			var p = Make<pauser>("pauser");
+			p.restart = p.retire = Make<GUIText>();
 		});
 		Host.Load("track");
 		var managers = new[] { "carMan", "soundMan", "raceMan", "videoMan", "zzSTART" }.Select(n => new GameObject(n)).ToArray();

@@ -51,7 +51,7 @@ public class CheckpointTests : Job
 		var o = Make<OrganiserScript>();
 		o.cp1ui = Make<GUIText>();
 		o.cp2ui = Make<GUIText>();
-		var cps = new[] { 1, 2 }.Select(n => Make<checkPointScript>("cp", typeof(AudioSource))).ToArray();
+		var cps = new[] { Make<checkPointScript>("cp1", typeof(AudioSource)), Make<checkPointScript>("cp2", typeof(AudioSource)) };
 		cps[0].checkPointNumber = 1;
 		foreach (var cp in cps)
 			cp.organiser = o.gameObject;
