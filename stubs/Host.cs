@@ -116,12 +116,12 @@ namespace StandIn
 			Each(all, "FixedUpdate");
 			Each(all, "Update");
 			foreach (var r in routines.ToArray())
-				if (!r.owner || !scene.Contains(r.owner.gameObject))
+				if (Gone(r.owner))
 					routines.Remove(r);
 				else if (Frames > r.frame && time >= r.wake - Slack && !Step(r))
 					routines.Remove(r);
 			foreach (var i in invokes.ToArray())
-				if (!i.owner || !scene.Contains(i.owner.gameObject))
+				if (Gone(i.owner))
 					invokes.Remove(i);
 				else
 					while (invokes.Contains(i) && time >= i.next - Slack)
@@ -139,6 +139,9 @@ namespace StandIn
 			doomed.Clear();
 			LoadPending();
 		}
+
+		// A script whose object was destroyed or left the scene runs no more coroutines or invokes.
+		static bool Gone(MonoBehaviour b) => !b || !scene.Contains(b.gameObject);
 
 		static void Each(MonoBehaviour[] all, string message)
 		{
@@ -246,9 +249,11 @@ namespace StandIn
 			foreach (var c in map.Values.OfType<Component>().ToArray())
 				for (var t = c.GetType(); t != typeof(Object); t = t.BaseType)
 					foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (f.GetValue(c) is Object o && map.TryGetValue(o, out var n))
+					{
+						var v = f.GetValue(c);
+						if (v is Object o && map.TryGetValue(o, out var n))
 							f.SetValue(c, n);
-						else if (f.GetValue(c) is Object[] a)
+						else if (v is Object[] a)
 						{
 							a = (Object[])a.Clone();
 							for (var i = 0; i < a.Length; i++)
@@ -256,6 +261,7 @@ namespace StandIn
 									a[i] = n;
 							f.SetValue(c, a);
 						}
+					}
 			return map[original];
 		}
 

@@ -19,8 +19,10 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static bool GetKey(string name) => Host.held.Contains(name);
-		public static bool GetKey(KeyCode key) => GetKey(key.ToString().ToLowerInvariant());
-		public static bool GetKeyDown(KeyCode key) => Host.down.Contains(key.ToString().ToLowerInvariant());
+		public static bool GetKey(KeyCode key) => GetKey(Name(key));
+		public static bool GetKeyDown(KeyCode key) => Host.down.Contains(Name(key));
+		// The key's name as the string form of GetKey takes it ("escape", "r", "space").
+		static string Name(KeyCode key) => key.ToString().ToLowerInvariant();
 		public static float GetAxis(string axisName) => Host.axes.GetValueOrDefault(axisName);
 	}
 
