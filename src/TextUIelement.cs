@@ -51,9 +51,7 @@ public class TextUIelement : MonoBehaviour {
   {
     isOver = false;
    
-   // Only an idle element starts shrinking here; an expanding one is reversed by the isOver check
-   // in Update.
-   if (myState == State.idle)
+   if (myState != State.shrinking)
     {
       myState = State.shrinking;
       highlighter.enabled = false;

@@ -47,11 +47,11 @@ public class UVrotate : MonoBehaviour
 	public virtual void rotate()
 	{
 		// Each vertex is moved by the difference between its positions at currAngle and currAngle
-		// plus theeta, at distance dist from CM.
+		// plus theeta (radians), at distance dist from CM.
 		for(int i = 0; i < noVer; i++)
 		{
 			dist = Vector2.Distance(CM, dvertices[i]);
-			currAngle = Vector2.Angle(CM, dvertices[i]);
+			currAngle = Mathf.Atan2(dvertices[i].y - CM.y, dvertices[i].x - CM.x);
 			futAngle = (currAngle) + (theeta);
 			dvertices[i].x -= (dist) * (Mathf.Cos(currAngle)) - (dist) * (Mathf.Cos(futAngle));
 			dvertices[i].y -= (dist) * (Mathf.Sin(currAngle)) - (dist) * (Mathf.Sin(futAngle));

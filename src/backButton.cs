@@ -36,6 +36,8 @@ public class backButton : MonoBehaviour
 	public virtual void OnMouseDown()
 	{
 		this.initialise();
+		((onMouseDownParent) this.ancester.GetComponent(typeof(onMouseDownParent))).initialiseChildren();
+		((onMouseDownParent) this.father.GetComponent(typeof(onMouseDownParent))).initialiseChildren();
 	}
 	
 	public virtual void initialise()
@@ -118,8 +120,6 @@ public class backButton : MonoBehaviour
 				this.initialising = false;
 				this.moveRate *= 2;
 			}
-			((onMouseDownParent) this.ancester.GetComponent(typeof(onMouseDownParent))).initialiseChildren();
-			((onMouseDownParent) this.father.GetComponent(typeof(onMouseDownParent))).initialiseChildren();
 		}
 	}
 	

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Sliding GUI panel with two target rects: busy shows it in place, standby moves it out and passes
-/// control to nextParent's children.
+/// Sliding GUI panel with two target rects: busy shows it in place, standby moves it out and, after
+/// a click on it, passes control to nextParent's children.
 /// </summary>
 [System.Serializable]
 public class elementGUI : MonoBehaviour
@@ -41,7 +41,10 @@ public class elementGUI : MonoBehaviour
 	{
         if (!nothingBeyond)
 			if (!link)
+			{
+				beenClicked = true;
        		 	Stand();
+			}
 			else
 				Application.LoadLevel(nextScene);
 	}
@@ -68,6 +71,7 @@ public class elementGUI : MonoBehaviour
 			{
 				guiTexture.enabled = true;
              	((backGUI)myBack.GetComponent(typeof(backGUI))).Busy();
+				myState = state.idle;
 			}
 			else
 			{
@@ -110,7 +114,9 @@ public class elementGUI : MonoBehaviour
 					Debug.Log ("now idle");
 					myState = state.idle;
 					Equate (standbyRect);
-					((parentGUI)nextParent.GetComponent(typeof(parentGUI))).ResetAllChildren();
+					if (beenClicked)
+						((parentGUI)nextParent.GetComponent(typeof(parentGUI))).ResetAllChildren();
+					beenClicked = false;
 				}
 			}
 		}

@@ -35,7 +35,6 @@ public class wayViewScript : MonoBehaviour {
 			else if (Equals(recDir, 4))
 				this.guiTexture.texture=(slowTex as Texture);
 			yield return new WaitForSeconds( 1);
-			ready=true;
 			// The sign stays for 1 s, then Update starts shrinking it.
 			collapsing=true;
 			
@@ -52,6 +51,7 @@ public class wayViewScript : MonoBehaviour {
 		inset.width=inset.height=128;
 		this.guiTexture.pixelInset=inset;
 		collapsing=false;
+		ready=true;
 	}
 	
 	public virtual void Update (  ) 

@@ -54,10 +54,12 @@ namespace UnityEngine
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static void DrawTexture(Rect position, Texture image) => Host.Drawn.Add((position, image, matrix));
 
-		// Returns the text with what was typed since the last call, cut to maxLength.
+		// Returns the text with what was typed since the last call (a backspace erasing the
+		// character before it), cut to maxLength.
 		public static string TextField(Rect position, string text, int maxLength)
 		{
-			text += Host.typed;
+			foreach (char c in Host.typed)
+				text = c == '\b' ? text.Substring(0, Math.Max(0, text.Length - 1)) : text + c;
 			Host.typed = "";
 			return text.Length > maxLength ? text.Substring(0, maxLength) : text;
 		}

@@ -105,6 +105,7 @@ namespace UnityEngine
 		public static float Tan(float f) => MathF.Tan(f);
 		public static float Cos(float f) => MathF.Cos(f);
 		public static float Sin(float f) => MathF.Sin(f);
+		public static float Atan2(float y, float x) => MathF.Atan2(y, x);
 	}
 
 	public static class Random

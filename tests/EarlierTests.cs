@@ -172,7 +172,7 @@ public class SlidingPanelTests : Job
 	[Fact]
 	public void ClickSlidesPanelToStandbyAndBackBringsPreviousLevel()
 	{
-		parentGUI one = Make<parentGUI>("one"), two = Make<parentGUI>("two");
+		parentGUI one = Make<parentGUI>("one"), two = Make<parentGUI>("two"), three = Make<parentGUI>("three");
 		two.preParent = one.gameObject;
 		backGUI back1 = Make<backGUI>("back", typeof(GUITexture)), back2 = Make<backGUI>("back", typeof(GUITexture));
 		var a = Panel(one, 0, back1);
@@ -180,8 +180,12 @@ public class SlidingPanelTests : Job
 		back1.transform.parent = one.transform;
 		var c = Panel(two, 0, back2);
 		c.justToggle = true;
+		var d = Panel(two, 1, back2);
 		back2.transform.parent = two.transform;
+		var e = Panel(three, 0, Make<backGUI>("back", typeof(GUITexture)));
+		(e.justToggle, e.guiTexture.enabled) = (true, false);
 		a.nextParent = two.gameObject;
+		d.nextParent = three.gameObject;
 		Host.Frame();
 		Click(a);
 		Host.Run(1);
@@ -193,6 +197,14 @@ public class SlidingPanelTests : Job
 		Assert.Equal(0, a.guiTexture.pixelInset.x);
 		Assert.True(b.guiTexture.enabled);
 		Assert.False(c.guiTexture.enabled || back2.guiTexture.enabled);
+		// Only the clicked panel brings up its next level, and a sibling's click hides a shown toggle.
+		Assert.False(e.guiTexture.enabled);
+		Click(a);
+		Host.Run(1);
+		Click(d);
+		Host.Run(1);
+		Assert.False(c.guiTexture.enabled);
+		Assert.True(e.guiTexture.enabled);
 	}
 }
 
@@ -217,6 +229,9 @@ public class BackButtonTests : Job
 		Click(buttons[0]);
 		Host.Run(1);
 		Assert.All(buttons, b => Assert.Equal(0, b.guiTexture.pixelInset.x, 0));
+		Click(parent);
+		Host.Run(1);
+		Assert.All(buttons, b => Assert.Equal(100, b.guiTexture.pixelInset.x, 0));
 	}
 }
 

@@ -170,6 +170,12 @@ public class MenuItemTests : Job
 		Host.Run(0.2f);
 		Assert.True(t.transform.localPosition.y < 0.1f);
 		Assert.False(t.highlighter.enabled);
+		// Left while still rising: it is lowered all the way too.
+		Send(t, "OnMouseOver");
+		Host.Frame();
+		Send(t, "OnMouseExit");
+		Host.Run(0.2f);
+		Assert.True(t.transform.localPosition.y < 0.1f && t.myState == State.idle);
 		Click(t);
 		Assert.Equal(new[] { t.hoverSound, t.click }, Host.Played.Select(p => p.clip));
 	}

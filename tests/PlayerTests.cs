@@ -59,14 +59,14 @@ public class PlayerNameTests : Job
 		Host.Frame();
 		Assert.Equal(new[] { "new player", "last time you entered 0 Times " }, Host.Log);
 		Host.Load("name");
-		Host.Type(" and a long name typed in");
+		Host.Type(new string('\b', 11) + "Player One and a long name");
 		Host.Frame();
 		PlayerPrefs.SetInt("enterd", 3);
 		Click(GameObject.Find("o").GetComponent<nameEnterer>());
 		Host.Run(1.9f);
 		Assert.Equal("name", Application.loadedLevelName);
 		Host.Run(0.2f);
-		Assert.Equal(new[] { "welcomeHello World and a long na", "last time you entered 3 Times " }, Host.Log.GetRange(2, 2));
+		Assert.Equal(new[] { "welcomePlayer One and a long nam", "last time you entered 3 Times " }, Host.Log.GetRange(2, 2));
 		File.Delete(Host.PrefsFile);
 	}
 }

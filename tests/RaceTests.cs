@@ -273,6 +273,8 @@ public class WaySignTests : Job
 		Assert.Same(view.rightTex, view.guiTexture.texture);
 		Host.Run(1.1f);
 		Assert.InRange(view.guiTexture.pixelInset.width, 5, 127);
+		Send(slow, "OnTriggerEnter", car);
+		Assert.Same(view.rightTex, view.guiTexture.texture);
 		Host.Run(0.4f);
 		Assert.Null(view.guiTexture.texture);
 		Assert.Equal(128, view.guiTexture.pixelInset.height);

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using StandIn;
@@ -50,12 +51,11 @@ public class UvRotateTests : Job
 	{
 		var u = Make<UVrotate>("quad", typeof(MeshFilter));
 		u.GetComponent<MeshFilter>().mesh = new Mesh { vertices = new[] { V(0), V(2), V(2, 2), V(0, 2) } };
-		u.theeta = 1;
+		u.theeta = MathF.PI / 2;
 		Host.Run(1.1f);
 		Assert.Equal(new Vector2(1, 1), u.CM);
-		float dist = Mathf.Sqrt(2), angle = 45;
-		Assert.Equal(2 - dist * (Mathf.Cos(angle) - Mathf.Cos(angle + 1)), u.dvertices[1].x, 4);
-		Assert.Equal(-dist * (Mathf.Sin(angle) - Mathf.Sin(angle + 1)), u.dvertices[1].y, 4);
+		// A quarter turn about the centre takes each corner to the next.
+		Assert.Equal(new[] { 2f, 0, 2, 2, 0, 2, 0, 0 }, u.dvertices.SelectMany(v => new[] { MathF.Round(v.x, 4), MathF.Round(v.y, 4) }));
 	}
 }
 
