@@ -21,13 +21,6 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 		public static float Distance(Vector2 a, Vector2 b) => MathF.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y));
-
-		// The unsigned angle in degrees between the two directions.
-		public static float Angle(Vector2 from, Vector2 to)
-		{
-			var d = MathF.Sqrt((from.x * from.x + from.y * from.y) * (to.x * to.x + to.y * to.y));
-			return d == 0 ? 0 : MathF.Acos(Math.Clamp((from.x * to.x + from.y * to.y) / d, -1, 1)) * 180 / MathF.PI;
-		}
 	}
 
 	public struct Quaternion
@@ -97,7 +90,6 @@ namespace UnityEngine
 	{
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0, 1);
 		public static int FloorToInt(float f) => (int)MathF.Floor(f);
-		public static float Round(float f) => MathF.Round(f);
 		public static int RoundToInt(float f) => (int)MathF.Round(f);
 		public static float Abs(float f) => MathF.Abs(f);
 		public static float Sqrt(float f) => MathF.Sqrt(f);
