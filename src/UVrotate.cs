@@ -27,6 +27,7 @@ public class UVrotate : MonoBehaviour
 		dvertices = mesh.vertices;
 		noVer = (dvertices).Length;
 		calcCM();
+		mesh.vertices = dvertices;
 		return;
 	}
 	

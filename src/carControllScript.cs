@@ -12,7 +12,7 @@ public class carControllScript : MonoBehaviour
 	public Transform externalCentreOfMass;
 	public virtual void Start()
 	{
-		this.rigidbody.centerOfMass = externalCentreOfMass.position;
+		this.rigidbody.centerOfMass = this.transform.InverseTransformPoint(externalCentreOfMass.position);
 	}
 	
 	public virtual void FixedUpdate()

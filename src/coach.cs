@@ -16,6 +16,8 @@ public class coach : MonoBehaviour {
 	{
 		// distRec arrives boxed and must hold a float.
 		dist=RuntimeServices.UnboxSingle ( distRec );
+		// The last coach has no next, and the chain ends there.
+		if (next)
 		( (coach) next.GetComponent ( typeof( coach ))).CalculateDistance( dist + Vector3.Distance( transform.position, next.position)*0.278f);
 	}
 	

@@ -14,7 +14,7 @@ public class finishLineScript : MonoBehaviour
 		if(other.transform.root.gameObject.tag == "Player")
 		{
 			((timeKeeperScript)timeKeeper.GetComponent(typeof(timeKeeperScript))).Finish();
-			((carCustomise)other.gameObject.GetComponent(typeof(carCustomise))).StartCoroutine_Auto(((carCustomise)other.gameObject.GetComponent(typeof(carCustomise))).HoldTyres());
+			((carCustomise)other.transform.root.gameObject.GetComponent(typeof(carCustomise))).StartCoroutine_Auto(((carCustomise)other.transform.root.gameObject.GetComponent(typeof(carCustomise))).HoldTyres());
 		}
 	}
 	

@@ -32,6 +32,7 @@ public class nodeSearch : MonoBehaviour {
 	public virtual void SearchNode () 
 	{
 		nearestNode=train.GetChild(0);
+		currentNode=0;
 		for (int i=0; i<train.childCount;i++ ){
 			if ( Vector3.Distance( transform.position, train.GetChild(i).position) < Vector3.Distance(transform.position, nearestNode.position)){
 				nearestNode=train.GetChild(i);

@@ -75,8 +75,8 @@ public class PrimaryGUI : MonoBehaviour
 				this.menuChildren.GetChild(i).guiTexture.pixelInset = childInset;
 				i++;
 			}
-			// The stop test checks the x of the inset, not the width being animated.
-			if (Mathf.Abs(this.menuParent.GetChild(0).guiTexture.pixelInset.x - this.parentFin) < 5)
+			// Stops once the first bar's width has reached parentFin, where both lerps end.
+			if (this.menuParent.GetChild(0).guiTexture.pixelInset.width == this.parentFin)
 			{
 				this.moving = false;
 			}

@@ -26,16 +26,18 @@ public class ranker : MonoBehaviour {
 			sortedCandDist[i]=((nodeSearch) candidates[i].transform.GetComponent ( typeof( nodeSearch ))).distleft;
 		}
 		
-		// Reads index 0, so at least one candidate must exist.
-		var dum=sortedCandDist[0]; 
-		var temp= 0;
-		for ( int i=1; i<Extensions.get_length(candidates); i++) {
+		// Each pass swaps the smallest remaining distance into place j.
+		for ( int j=0; j<Extensions.get_length(candidates); j++) {
+		var dum=sortedCandDist[j]; 
+		var temp= j;
+		for ( int i=j+1; i<Extensions.get_length(candidates); i++) {
 			if (sortedCandDist[i]<dum) {
 				var supp=sortedCandDist[i];
 				sortedCandDist[i]=sortedCandDist[temp];
 				sortedCandDist[temp]=supp;
-				temp=i;
+				dum=supp;
 			}
+		}
 		}
 		
 	}

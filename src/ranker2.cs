@@ -32,8 +32,10 @@ public class ranker2 : MonoBehaviour {
 	{
 		for ( int i=0; i<candReg; i++) {
 			if (candidateDist[i]>recDistleft){
-				// Moves the later entries up by one to open slot i.
-				for ( int t=candReg; t>i; t--) {
+				// Moves the later entries up by one to open slot i, up to the name's old entry where it
+				// lies after i, which is overwritten, else up to candReg.
+				int end=System.Array.IndexOf(candidateNames, recName, i, candReg-i);
+				for ( int t=(end<0 ? candReg : end); t>i; t--) {
 					candidateDist[t]=candidateDist[t-1];
 					candidateNames[t]=candidateNames[t-1];
 				}

@@ -44,6 +44,8 @@ public class sceneShow : MonoBehaviour {
 			// The limit of 99.5 lets a sum that rounds to 100 still trigger the load.
 			if (percent>=99.5f){
 				Debug.Log (done.ToString() + ":" +percent.ToString()+":");
+				// No further run while the sound plays, so it plays and loads once.
+				CancelInvoke ( "UpdateBar" );
 				audio.PlayOneShot ( loadSound );
 				// Waits for the sound to finish before loading "menu".
 				yield return new WaitForSeconds( loadSound.length);

@@ -8,16 +8,20 @@ using UnityEngine;
 [Serializable]
 public class slowMoCar : MonoBehaviour
 {
+	// The camera, child 2 until the first trigger reparents it.
+	private Transform cam;
+	
 	public slowMoCar()
 	{
 	}
 	
 	public virtual IEnumerator shiftCam(Transform recPoint)
 	{
-		this.transform.GetChild(2).transform.position = recPoint.position;
-		this.transform.GetChild(2).transform.rotation = recPoint.rotation;
+		if (!cam) cam = this.transform.GetChild(2);
+		cam.position = recPoint.position;
+		cam.rotation = recPoint.rotation;
 		// The camera is reparented to recPoint and is never handed back here.
-		this.transform.GetChild(2).parent = recPoint;
+		cam.parent = recPoint;
 		Time.timeScale = 0.30f;
 		// At timeScale 0.3 this scaled 3-second wait lasts about 10 real seconds.
 		yield return new WaitForSeconds((float) 3);

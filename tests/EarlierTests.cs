@@ -29,7 +29,8 @@ public class EarlierRaceTests : Job
 		Assert.Equal(("CP1 - : ", "1 : 2", true), (tk.cpTag.text, tk.cpTime.text, tk.cpTime.enabled));
 		Host.Run(2.1f);
 		Assert.False(tk.cpTag.enabled);
-		Send(fin, "OnTriggerEnter", car.GetComponent<BoxCollider>());
+		// A child collider of the car enters.
+		Send(fin, "OnTriggerEnter", car.tyreColliders[0]);
 		Assert.Equal(10000, car.tyreColliders[0].mass);
 		Host.Run(1.9f);
 		Assert.Equal(1, Time.timeScale);

@@ -329,6 +329,10 @@ public class SlowMotionTests : Job
 		Assert.Equal(0.3f, Time.timeScale);
 		Host.Run(0.2f);
 		Assert.Equal(1, Time.timeScale);
+		// A second trigger moves the same camera.
+		s.camPoint = new GameObject("point2").transform;
+		Send(s, "OnTriggerEnter", car.GetComponent<BoxCollider>());
+		Assert.Same(s.camPoint, cam.parent);
 	}
 }
 
@@ -446,6 +450,8 @@ public class SimpleCarTests : Job
 	{
 		var c = Make<carControllScript>("car", typeof(Rigidbody));
 		c.externalCentreOfMass = new GameObject("com").transform;
+		c.transform.position = V(10);
+		c.externalCentreOfMass.position = V(10, -1);
 		c.FR = c.FL = Make<WheelCollider>();
 		c.BL = Make<WheelCollider>();
 		c.BR = Make<WheelCollider>();
@@ -454,6 +460,7 @@ public class SimpleCarTests : Job
 		Host.Hold("w");
 		Host.Frame();
 		Assert.Equal((100f, 100f), (c.BL.motorTorque, c.BR.motorTorque));
+		Assert.Equal(V(0, -1), c.rigidbody.centerOfMass);
 		Host.Release("w");
 		Host.Hold("s");
 		Host.Frame();
@@ -473,15 +480,16 @@ public class RankerTests : Job
 		Make<GUIText>("TrainVal");
 		var a = Make<nodeSearch>("a");
 		var b = Make<nodeSearch>("b");
-		a.gameObject.tag = b.gameObject.tag = "candidate";
-		(a.distleft, b.distleft) = (300, 100);
+		var c = Make<nodeSearch>("c");
+		a.gameObject.tag = b.gameObject.tag = c.gameObject.tag = "candidate";
+		(a.distleft, b.distleft, c.distleft) = (300, 400, 100);
 		var r = Make<ranker>();
-		r.sortedCandDist = new float[2];
+		r.sortedCandDist = new float[3];
 		Host.Run(1.1f);
-		Assert.Equal(new[] { 100f, 300f }, r.sortedCandDist);
+		Assert.Equal(new[] { 100f, 300f, 400f }, r.sortedCandDist);
 		a.distleft = 50;
 		Host.Run(0.5f);
-		Assert.Equal(new[] { 50f, 100f }, r.sortedCandDist);
+		Assert.Equal(new[] { 50f, 100f, 400f }, r.sortedCandDist);
 	}
 
 	[Fact]
@@ -494,7 +502,8 @@ public class RankerTests : Job
 		foreach (var name in new[] { "a", "b", "c" })
 			Send(r, "RegisterCandidates", name);
 		r.UpdateCandidates("b", 5);
-		Assert.Equal(new[] { "b", "a", "b", "c" }, r.candidateNames);
-		Assert.Equal(new[] { 5f, 100000, 100000, 100000 }, r.candidateDist);
+		r.UpdateCandidates("b", 4);
+		Assert.Equal(new[] { "b", "a", "c", null }, r.candidateNames);
+		Assert.Equal(new[] { 4f, 100000, 100000, 0 }, r.candidateDist);
 	}
 }

@@ -50,12 +50,13 @@ public class UvRotateTests : Job
 	public void ComputesCentreAndTurnsVertices()
 	{
 		var u = Make<UVrotate>("quad", typeof(MeshFilter));
-		u.GetComponent<MeshFilter>().mesh = new Mesh { vertices = new[] { V(0), V(2), V(2, 2), V(0, 2) } };
+		var mesh = u.GetComponent<MeshFilter>().mesh = new Mesh { vertices = new[] { V(0), V(2), V(2, 2), V(0, 2) } };
 		u.theeta = MathF.PI / 2;
 		Host.Run(1.1f);
 		Assert.Equal(new Vector2(1, 1), u.CM);
 		// A quarter turn about the centre takes each corner to the next.
 		Assert.Equal(new[] { 2f, 0, 2, 2, 0, 2, 0, 0 }, u.dvertices.SelectMany(v => new[] { MathF.Round(v.x, 4), MathF.Round(v.y, 4) }));
+		Assert.Equal(u.dvertices, mesh.vertices);
 	}
 }
 
