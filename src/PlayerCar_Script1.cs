@@ -73,8 +73,8 @@ public class PlayerCar_Script1 : MonoBehaviour
 		this.gearUI = (GUIText) GameObject.Find("GearVal").GetComponent(typeof(GUIText));
 		this.speedUI = (GUIText) GameObject.Find("SpeedVal").GetComponent(typeof(GUIText));
 		// Starting at zero allows a respawn once the game clock passes 3 seconds.
-		this.lastReq = (float) 0;
-		this.dragMulti = (float) 1;
+		this.lastReq = 0;
+		this.dragMulti = 1;
 		// A nonzero comMod only overrides the height of the physics centre of mass; zero takes the
 		// whole position from relativeComDefinition.
 		if (this.comMod != 0)
@@ -152,11 +152,11 @@ public class PlayerCar_Script1 : MonoBehaviour
 		// the next frame.
 		if (this.rigidbody.velocity.magnitude > this.mySpecs.maxSpeed)
 		{
-			this.dragMulti = (float) 3;
+			this.dragMulti = 3;
 		}
 		else
 		{
-			this.dragMulti = (float) 1;
+			this.dragMulti = 1;
 		}
 		this.rpmSample = (this.FrontLeftWheel.rpm + this.FrontRightWheel.rpm) / 2;
 		// Engine RPM is the mean front wheel rpm times the current gear ratio, e.g. 500 * 4 =
@@ -211,14 +211,14 @@ public class PlayerCar_Script1 : MonoBehaviour
 		if (this.FrontLeftWheel.rpm * Input.GetAxis("Vertical") < 0)
 		{
 			this.rpm8times = true;
-			this.FrontLeftWheel.brakeTorque = (float) 160;
-			this.FrontRightWheel.brakeTorque = (float) 160;
+			this.FrontLeftWheel.brakeTorque = 160;
+			this.FrontRightWheel.brakeTorque = 160;
 		}
 		else
 		{
 			this.rpm8times = false;
-			this.FrontLeftWheel.brakeTorque = (float) 0;
-			this.FrontRightWheel.brakeTorque = (float) 0;
+			this.FrontLeftWheel.brakeTorque = 0;
+			this.FrontRightWheel.brakeTorque = 0;
 			// Motor torque is only rewritten below 2060 on currentRPM; otherwise the previous
 			// torque stays on the wheels.
 			if (!(this.currentRPM >= 2060))
@@ -322,7 +322,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 	{
 		this.transform.position = this.spawnPoint;
 		// Only linear velocity is cleared; angular velocity is left as is.
-		this.transform.rigidbody.velocity = new Vector3((float) 0, (float) 0, (float) 0);
+		this.transform.rigidbody.velocity = new Vector3(0, 0, 0);
 		this.transform.rotation = this.spawnRotation;
 	}
 	

@@ -31,7 +31,7 @@ public class Speedo : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		// Waits a second before searching, so the "Player" object is expected to exist by then.
-		yield return new WaitForSeconds((float) 1);
+		yield return new WaitForSeconds(1);
 		GameObject fullcar = GameObject.FindWithTag("Player");
 		// The tagged object may be a child; then the rigidbody is taken from its root.
 		if (fullcar.rigidbody)
@@ -48,15 +48,15 @@ public class Speedo : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		// Both dial and needle are offset by a fixed 200, 120 from dialPos.
-		GUI.DrawTexture(new Rect((this.dialPos.x + (float) 200), (this.dialPos.y + (float) 120), (float) this.dialTex.width, (float) this.dialTex.height), this.dialTex);
-		Vector2 vector = new Vector2(((this.dialPos.x + this.dialTex.width / 2) + (float) 200), (this.dialPos.y + this.dialTex.height / 2) + (float) 120);
+		GUI.DrawTexture(new Rect(this.dialPos.x + 200, this.dialPos.y + 120, this.dialTex.width, this.dialTex.height), this.dialTex);
+		Vector2 vector = new Vector2(this.dialPos.x + this.dialTex.width / 2 + 200, this.dialPos.y + this.dialTex.height / 2 + 120);
 		Matrix4x4 matrix4x = GUI.matrix;
 		// Speed fraction picks the needle angle, e.g. 25 of 50 sits halfway between stopAngle and
 		// topSpeedAngle; above topSpeed Lerp clamps at topSpeedAngle.
 		float num = this.speed / this.topSpeed;
 		float num2 = Mathf.Lerp(this.stopAngle, this.topSpeedAngle, num);
 		GUIUtility.RotateAroundPivot(num2, vector);
-		GUI.DrawTexture(new Rect( vector.x, vector.y - this.needleTex.height / 2, (float) this.needleTex.width, (float) this.needleTex.height), this.needleTex);
+		GUI.DrawTexture(new Rect( vector.x, vector.y - this.needleTex.height / 2, this.needleTex.width, this.needleTex.height), this.needleTex);
 		// Restores the matrix so the rotation only affects the needle.
 		GUI.matrix = matrix4x;
 	}

@@ -104,13 +104,11 @@ public class Splash : MonoBehaviour {
       // Example: 9052000 bytes gives 50%, and the bar is 50 × 6.1 = 305 pixels wide; percent can
       // go above 100.
       percent = ((done/18104000)*100);
-      loadText.text = "... " + Mathf.RoundToInt((float)percent)+ " %";
+      loadText.text = "... " + Mathf.RoundToInt(percent)+ " %";
       
-      
-      float mPercent = (float)percent;
       
       Rect inset = loadBar.pixelInset;
-      inset.width = mPercent*6.1f;
+      inset.width = percent*6.1f;
       loadBar.pixelInset = inset;
       
       // The menu loads only once the splash sequence has finished and streaming is nearly

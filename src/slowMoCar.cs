@@ -24,13 +24,13 @@ public class slowMoCar : MonoBehaviour
 		cam.parent = recPoint;
 		Time.timeScale = 0.30f;
 		// At timeScale 0.3 this scaled 3-second wait lasts about 10 real seconds.
-		yield return new WaitForSeconds((float) 3);
+		yield return new WaitForSeconds(3);
 		this.resetTime();
 	}
 	
 	public virtual void resetTime()
 	{
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1;
 	}
 	
 	public virtual void Main()

@@ -27,13 +27,13 @@ public class wayViewScript : MonoBehaviour {
 			// Equals compares the boxed value, so recDir must be a boxed int. A boxed 1f does not
 			// match 1.
 			if (Equals(recDir, 1))
-				this.guiTexture.texture=(leftTex as Texture);
+				this.guiTexture.texture=leftTex;
 			else if (Equals(recDir, 2))
-				this.guiTexture.texture=(rightTex as Texture);
+				this.guiTexture.texture=rightTex;
 			else if (Equals(recDir, 3))
-				this.guiTexture.texture=(strtTex as Texture);
+				this.guiTexture.texture=strtTex;
 			else if (Equals(recDir, 4))
-				this.guiTexture.texture=(slowTex as Texture);
+				this.guiTexture.texture=slowTex;
 			yield return new WaitForSeconds( 1);
 			// The sign stays for 1 s, then Update starts shrinking it.
 			collapsing=true;
