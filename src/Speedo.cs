@@ -49,16 +49,16 @@ public class Speedo : MonoBehaviour
 	{
 		// Both dial and needle are offset by a fixed 200, 120 from dialPos.
 		GUI.DrawTexture(new Rect(this.dialPos.x + 200, this.dialPos.y + 120, this.dialTex.width, this.dialTex.height), this.dialTex);
-		Vector2 vector = new Vector2(this.dialPos.x + this.dialTex.width / 2 + 200, this.dialPos.y + this.dialTex.height / 2 + 120);
-		Matrix4x4 matrix4x = GUI.matrix;
+		Vector2 pivot = new Vector2(this.dialPos.x + this.dialTex.width / 2 + 200, this.dialPos.y + this.dialTex.height / 2 + 120);
+		Matrix4x4 matrix = GUI.matrix;
 		// Speed fraction picks the needle angle, e.g. 25 of 50 sits halfway between stopAngle and
 		// topSpeedAngle; above topSpeed Lerp clamps at topSpeedAngle.
-		float num = this.speed / this.topSpeed;
-		float num2 = Mathf.Lerp(this.stopAngle, this.topSpeedAngle, num);
-		GUIUtility.RotateAroundPivot(num2, vector);
-		GUI.DrawTexture(new Rect( vector.x, vector.y - this.needleTex.height / 2, this.needleTex.width, this.needleTex.height), this.needleTex);
+		float speedFraction = this.speed / this.topSpeed;
+		float needleAngle = Mathf.Lerp(this.stopAngle, this.topSpeedAngle, speedFraction);
+		GUIUtility.RotateAroundPivot(needleAngle, pivot);
+		GUI.DrawTexture(new Rect( pivot.x, pivot.y - this.needleTex.height / 2, this.needleTex.width, this.needleTex.height), this.needleTex);
 		// Restores the matrix so the rotation only affects the needle.
-		GUI.matrix = matrix4x;
+		GUI.matrix = matrix;
 	}
 	
 	public virtual void Update()
