@@ -101,25 +101,16 @@ public class PlayerCar_Script1 : MonoBehaviour
 		{
 			if (!(this.carSpeed < 100))
 			{
-				this.speedUI.text = "";
-				String text = this.speedUI.text;
-				
-				this.speedUI.text = text + Mathf.FloorToInt(this.carSpeed);
+				this.speedUI.text = "" + Mathf.FloorToInt(this.carSpeed);
 			}
 			else
 			{
-				this.speedUI.text = "0";
-				String text4 = this.speedUI.text;
-				
-				this.speedUI.text = text4 + Mathf.FloorToInt(this.carSpeed);
+				this.speedUI.text = "0" + Mathf.FloorToInt(this.carSpeed);
 			}
 		}
 		else
 		{
-			this.speedUI.text = "00";
-			String text2 = this.speedUI.text;
-			
-			this.speedUI.text = text2 + Mathf.FloorToInt(this.carSpeed);
+			this.speedUI.text = "00" + Mathf.FloorToInt(this.carSpeed);
 		}
 		if (Input.GetKeyDown(KeyCode.R))
 		{

@@ -20,9 +20,8 @@ public class imgWindowUIelement : MonoBehaviour
 	public virtual void Start()
 	{
 		trackIndex = 0;
-		float alpha = 0;
 		Color col = this.renderer.material.color;
-		col.a = alpha;
+		col.a = 0;
 		this.renderer.material.color = col;
 		currentImageIndex = 0;
 		SetCurrentImages(0);

@@ -34,10 +34,8 @@ public class timeKeeperScript : MonoBehaviour {
 	
 	public virtual void Update (  )
 	{
-		var yup=true;
-		
 		// The clock only advances while keepCount is true.
-		if ( keepCount==yup ){
+		if ( keepCount ){
 			timePassed+=Time.deltaTime;
 			// For example, timePassed 125.7 gives mins 2 and seconds 5.
 			mins=(int)Mathf.Abs (timePassed/60);
