@@ -4,7 +4,7 @@ using UnityEngine;
 using StandIn;
 using Xunit;
 
-public class EarlierRaceTests : Job
+public class EarlierRaceTests : HostTest
 {
 	[Fact]
 	public void ClockCheckpointsAverageSpeedAndFinishSummary()
@@ -77,7 +77,7 @@ public class EarlierRaceTests : Job
 	}
 }
 
-public class EarlierMenuTests : Job
+public class EarlierMenuTests : HostTest
 {
 	static windowGUI Window()
 	{
@@ -158,7 +158,7 @@ public class EarlierMenuTests : Job
 	}
 }
 
-public class SlidingPanelTests : Job
+public class SlidingPanelTests : HostTest
 {
 	static elementGUI Panel(parentGUI level, int index, backGUI back)
 	{
@@ -209,7 +209,7 @@ public class SlidingPanelTests : Job
 	}
 }
 
-public class BackButtonTests : Job
+public class BackButtonTests : HostTest
 {
 	[Fact]
 	public void ParentClickSendsButtonsToFinalRectsAndButtonClickBringsAllBack()
@@ -236,7 +236,7 @@ public class BackButtonTests : Job
 	}
 }
 
-public class MenuBarTests : Job
+public class MenuBarTests : HostTest
 {
 	[Fact]
 	public void ClickShrinksBarAndGrowsSubMenu()

@@ -7,9 +7,9 @@ using Xunit;
 // The engine's state is static: the tests run one at a time, each from a reset host.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class Job
+public abstract class HostTest
 {
-	protected Job() => Host.Reset();
+	protected HostTest() => Host.Reset();
 
 	// A new scene object with the given components; returns the first.
 	protected static T Make<T>(string name = "o", params Type[] more) where T : Component

@@ -3,7 +3,7 @@ using UnityEngine;
 using StandIn;
 using Xunit;
 
-public class SplashTests : Job
+public class SplashTests : HostTest
 {
 	[Fact]
 	public void BarFollowsStreamAndMenuLoadsOnlyAfterSequenceWhenStreamed()
@@ -29,7 +29,7 @@ public class SplashTests : Job
 	}
 }
 
-public class StreamBarTests : Job
+public class StreamBarTests : HostTest
 {
 	[Fact]
 	public void SumsLevelsEachSecondThenLoadsMenuAfterTheSound()
@@ -54,7 +54,7 @@ public class StreamBarTests : Job
 	}
 }
 
-public class TrackPickerTests : Job
+public class TrackPickerTests : HostTest
 {
 	[Fact]
 	public void ArrowsStepTracksAndImagesCycleWhileAlphaIsNearZero()
@@ -83,7 +83,7 @@ public class TrackPickerTests : Job
 	}
 }
 
-public class CarPickerTests : Job
+public class CarPickerTests : HostTest
 {
 	[Fact]
 	public void ArrowsStepCarsWithTextureAndName()
@@ -106,7 +106,7 @@ public class CarPickerTests : Job
 	}
 }
 
-public class AudioOptionTests : Job
+public class AudioOptionTests : HostTest
 {
 	[Fact]
 	public void ClicksStepVolumeToMuteAndHoverGrowsLabel()
@@ -131,7 +131,7 @@ public class AudioOptionTests : Job
 	}
 }
 
-public class VideoOptionTests : Job
+public class VideoOptionTests : HostTest
 {
 	[Fact]
 	public void ClicksStepQualityAndHoverGrowsLabel()
@@ -152,7 +152,7 @@ public class VideoOptionTests : Job
 	}
 }
 
-public class MenuItemTests : Job
+public class MenuItemTests : HostTest
 {
 	[Fact]
 	public void HoverRaisesAndHighlightsItemAndLeavingLowersIt()
@@ -198,7 +198,7 @@ public class MenuItemTests : Job
 	}
 }
 
-public class MenuCameraTests : Job
+public class MenuCameraTests : HostTest
 {
 	[Fact]
 	public void ClickSendsCameraToNextParentAndSpecialItemsLight()
@@ -220,7 +220,7 @@ public class MenuCameraTests : Job
 	}
 }
 
-public class StartRaceTests : Job
+public class StartRaceTests : HostTest
 {
 	[Theory]
 	[InlineData(0, "canyon")]

@@ -3,7 +3,7 @@ using UnityEngine;
 using StandIn;
 using Xunit;
 
-public class BorderTests : Job
+public class BorderTests : HostTest
 {
 	[Fact]
 	public void HoverTurnsBorderWhiteAndLeavingBlack()
@@ -18,7 +18,7 @@ public class BorderTests : Job
 	}
 }
 
-public class CursorTests : Job
+public class CursorTests : HostTest
 {
 	[Fact]
 	public void TextureDrawnCentredOnMouseAndSystemCursorHidden()
@@ -32,7 +32,7 @@ public class CursorTests : Job
 	}
 }
 
-public class LinkTests : Job
+public class LinkTests : HostTest
 {
 	[Fact]
 	public void ClickOpensLinkOrNewTabThroughPage()
@@ -47,7 +47,7 @@ public class LinkTests : Job
 	}
 }
 
-public class PlayerNameTests : Job
+public class PlayerNameTests : HostTest
 {
 	[Fact]
 	public void TypedNameIsKeptOnClickAndGreetedAfterLoad()
@@ -71,7 +71,7 @@ public class PlayerNameTests : Job
 	}
 }
 
-public class HazardTests : Job
+public class HazardTests : HostTest
 {
 	[Fact]
 	public void EachEntryCostsTenHealthIsCountedAndTheTenthLoadsNext()

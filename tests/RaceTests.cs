@@ -4,7 +4,7 @@ using UnityEngine;
 using StandIn;
 using Xunit;
 
-public class RaceSetUpTests : Job
+public class RaceSetUpTests : HostTest
 {
 	[Theory]
 	[InlineData(0, "canyon", "1 : 45 : 3", 0)]
@@ -43,7 +43,7 @@ public class RaceSetUpTests : Job
 	}
 }
 
-public class CheckpointTests : Job
+public class CheckpointTests : HostTest
 {
 	[Fact]
 	public void FirstEntryBeepsAndShowsTimeWithOneTenthsDigit()
@@ -66,7 +66,7 @@ public class CheckpointTests : Job
 	}
 }
 
-public class FinishTests : Job
+public class FinishTests : HostTest
 {
 	[Theory]
 	[InlineData(84, "You beat")]
@@ -99,7 +99,7 @@ public class FinishTests : Job
 	}
 }
 
-public class PauseTests : Job
+public class PauseTests : HostTest
 {
 	[Fact]
 	public void EscapePausesAndResumes()
@@ -150,7 +150,7 @@ public class PauseTests : Job
 	}
 }
 
-public class DrivingTests : Job
+public class DrivingTests : HostTest
 {
 	static void Drive(PlayerCar_Script1 d, float speed, float rpm, float throttle)
 	{
@@ -231,7 +231,7 @@ public class DrivingTests : Job
 	}
 }
 
-public class SpeedoTests : Job
+public class SpeedoTests : HostTest
 {
 	[Fact]
 	public void FindsPlayerAndTurnsNeedleBySpeedOfTopSpeed()
@@ -252,7 +252,7 @@ public class SpeedoTests : Job
 	}
 }
 
-public class WaySignTests : Job
+public class WaySignTests : HostTest
 {
 	[Fact]
 	public void EntryShowsSignForASecondThenItShrinksAwayAndOthersWait()
@@ -283,7 +283,7 @@ public class WaySignTests : Job
 	}
 }
 
-public class FallRecallTests : Job
+public class FallRecallTests : HostTest
 {
 	[Fact]
 	public void SamplesPoseOnceMovedFarAndRecallUsesOlderSample()
@@ -307,7 +307,7 @@ public class FallRecallTests : Job
 	}
 }
 
-public class SlowMotionTests : Job
+public class SlowMotionTests : HostTest
 {
 	[Fact]
 	public void PlayerEntryMovesCameraAndSlowsTimeForThreeScaledSeconds()
@@ -336,7 +336,7 @@ public class SlowMotionTests : Job
 	}
 }
 
-public class TrainProgressTests : Job
+public class TrainProgressTests : HostTest
 {
 	[Fact]
 	public void EngineSeedsCoachesAndCarShowsShareAndBarGrows()
@@ -367,7 +367,7 @@ public class TrainProgressTests : Job
 	}
 }
 
-public class CountdownLightsTests : Job
+public class CountdownLightsTests : HostTest
 {
 	[Fact]
 	public void FramesFlipFrom9sAndTheLastFreesTyresAndStartsClock()
@@ -399,7 +399,7 @@ public class CountdownLightsTests : Job
 	}
 }
 
-public class CarSetUpTests : Job
+public class CarSetUpTests : HostTest
 {
 	[Theory]
 	[InlineData("Norway", true)]
@@ -423,7 +423,7 @@ public class CarSetUpTests : Job
 	}
 }
 
-public class DriftSoundTests : Job
+public class DriftSoundTests : HostTest
 {
 	[Fact]
 	public void LoopingClipHeardAtRpmOnlyWhileSlippingSideways()
@@ -443,7 +443,7 @@ public class DriftSoundTests : Job
 	}
 }
 
-public class SimpleCarTests : Job
+public class SimpleCarTests : HostTest
 {
 	[Fact]
 	public void WDrivesGroundedRearWheelsAndSBrakesThem()
@@ -471,7 +471,7 @@ public class SimpleCarTests : Job
 	}
 }
 
-public class RankerTests : Job
+public class RankerTests : HostTest
 {
 	[Fact]
 	public void RankerReadsCandidatesDistanceLeftEveryHalfSecond()

@@ -4,7 +4,7 @@ using UnityEngine;
 using StandIn;
 using Xunit;
 
-public class RotorTests : Job
+public class RotorTests : HostTest
 {
 	[Fact]
 	public void SpinsAboutItsAxisScaledByTime()
@@ -18,7 +18,7 @@ public class RotorTests : Job
 	}
 }
 
-public class RangeCullerTests : Job
+public class RangeCullerTests : HostTest
 {
 	[Fact]
 	public void SetsLayerCullDistances()
@@ -30,7 +30,7 @@ public class RangeCullerTests : Job
 	}
 }
 
-public class UvEditTests : Job
+public class UvEditTests : HostTest
 {
 	[Fact]
 	public void MapsAtlasCornerUVsAfterASecond()
@@ -44,7 +44,7 @@ public class UvEditTests : Job
 	}
 }
 
-public class UvRotateTests : Job
+public class UvRotateTests : HostTest
 {
 	[Fact]
 	public void ComputesCentreAndTurnsVertices()
@@ -60,7 +60,7 @@ public class UvRotateTests : Job
 	}
 }
 
-public class BoxColliderAdderTests : Job
+public class BoxColliderAdderTests : HostTest
 {
 	[Fact]
 	public void AddsCollidersAndMaterialToChildrenAfterTheWait()
@@ -76,7 +76,7 @@ public class BoxColliderAdderTests : Job
 	}
 }
 
-public class MeshParentTests : Job
+public class MeshParentTests : HostTest
 {
 	[Fact]
 	public void AddsCombineChildrenAfter2Point1Seconds()
@@ -94,7 +94,7 @@ public class MeshParentTests : Job
 	}
 }
 
-public class LoadAssetTests : Job
+public class LoadAssetTests : HostTest
 {
 	[Fact]
 	public void SetsTextureOfGUItexFromAssetAfter3s()
@@ -108,7 +108,7 @@ public class LoadAssetTests : Job
 	}
 }
 
-public class SoundDelayerTests : Job
+public class SoundDelayerTests : HostTest
 {
 	[Fact]
 	public void StartsLoopingSoundAfterDelay()
@@ -123,7 +123,7 @@ public class SoundDelayerTests : Job
 	}
 }
 
-public class SleepEnforcerTests : Job
+public class SleepEnforcerTests : HostTest
 {
 	[Fact]
 	public void PutsRigidbodyToSleep()
@@ -135,7 +135,7 @@ public class SleepEnforcerTests : Job
 	}
 }
 
-public class SurviverTests : Job
+public class SurviverTests : HostTest
 {
 	[Fact]
 	public void SurvivesALevelLoadWithItsChildren()
@@ -156,7 +156,7 @@ public class SurviverTests : Job
 	}
 }
 
-public class RespawnParentTests : Job
+public class RespawnParentTests : HostTest
 {
 	[Fact]
 	public void TagsDirectChildrenReSpawner()
@@ -171,7 +171,7 @@ public class RespawnParentTests : Job
 	}
 }
 
-public class FrameRateTests : Job
+public class FrameRateTests : HostTest
 {
 	[Fact]
 	public void SetsDefaultFrameRate()
