@@ -10,7 +10,7 @@ public class r2dglinker : MonoBehaviour
 		// newTab opens the link in a new browser window through page JavaScript.
 		if(newTab)
 		{
-			Application.ExternalCall(System.String.Concat(System.String.Concat("window.open('",link),"','_blank')"));
+			Application.ExternalCall("window.open('" + link + "','_blank')");
 		}
 		else
 		{
