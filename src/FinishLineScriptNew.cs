@@ -43,16 +43,16 @@ public class FinishLineScriptNew : MonoBehaviour
 		bg.enabled = taken.enabled = c1.enabled = c2.enabled = ttb.enabled = retry.enabled = tryHIgh.enabled = contHigh.enabled = cont.enabled = header.enabled = true;
 		OrganiserScript organiser = (OrganiserScript)GameObject.Find("Organiser").GetComponent("OrganiserScript");
 		string time = organiser.StopRace();
-		string cb1 = organiser.GiveCP1();
-		string cb2 = organiser.GiveCP2();
+		string cp1 = organiser.GiveCP1();
+		string cp2 = organiser.GiveCP2();
 		bool vic = organiser.GiveVictory();
 		// The wait is in scaled time, so it passes before the slowdown below takes effect.
 		yield return new WaitForSeconds(1);
 	  // Slows the game to a tenth of normal speed behind the summary rather than pausing it.
 	  Time.timeScale = 0.1F;bg.enabled = true;
 		taken.text = "TImE taKen - " + time;
-		c1.text = "cHecKpoInt 1 - " + cb1;
-		c2.text = "cHecKpoInt 2 - " + cb2;
+		c1.text = "cHecKpoInt 1 - " + cp1;
+		c2.text = "cHecKpoInt 2 - " + cp2;
 		if (vic == true)
 			ttb.text = "You beat the high score!!!";
 		else
