@@ -28,14 +28,13 @@ public class ranker : MonoBehaviour {
 		
 		// Each pass swaps the smallest remaining distance into place j.
 		for ( int j=0; j<Extensions.get_length(candidates); j++) {
-		var dum=sortedCandDist[j]; 
-		var temp= j;
+		var smallest=sortedCandDist[j]; 
 		for ( int i=j+1; i<Extensions.get_length(candidates); i++) {
-			if (sortedCandDist[i]<dum) {
+			if (sortedCandDist[i]<smallest) {
 				var supp=sortedCandDist[i];
-				sortedCandDist[i]=sortedCandDist[temp];
-				sortedCandDist[temp]=supp;
-				dum=supp;
+				sortedCandDist[i]=sortedCandDist[j];
+				sortedCandDist[j]=supp;
+				smallest=supp;
 			}
 		}
 		}
